@@ -402,10 +402,15 @@ namespace ForgetMeNotPlugin
                 _invalidatingRibbon = true;
                 // The flag is raised only for the duration of InvalidateControl, so ribbon
                 // callbacks that run during that call can read InvalidatingRibbonControl and skip
-                // reinitialising. If the call throws, the flag stays true, because no finally
-                // block resets it.
-                _ribbonUI.InvalidateControl(buttonId);
-                _invalidatingRibbon = false;
+                // reinitialising. The finally block resets it even if the call throws.
+                try
+                {
+                    _ribbonUI.InvalidateControl(buttonId);
+                }
+                finally
+                {
+                    _invalidatingRibbon = false;
+                }
             }
         }
         #endregion
