@@ -215,37 +215,39 @@ namespace ForgetMeNotPlugin
                 // all done here
                 return;
             }
-            // Open new instance of UI interface
-            _wizardDlg = new ForgetMeNotLib.WizardDlg();
+            // Open new instance of UI interface. It takes the single-instance slot only once it is set up,
+            // so a host call that fails on the way leaves no hidden wizard behind.
+            var wizardDlg = new ForgetMeNotLib.WizardDlg();
             // The handler is attached before Show so that closing the wizard always releases the
             // single-instance slot, even if the wizard closes very quickly.
-            _wizardDlg.FormClosed += OnAnalysisWizardFormClosed;
+            wizardDlg.FormClosed += OnAnalysisWizardFormClosed;
 
             // Initialize plugin for the right hosting application, and instantiate ForgetMeNotLib accordingly
             if (this.HostType == AddinExpress.MSO.ADXOfficeHostApp.ohaWord)
             {
-                _wizardDlg.AppObjectSupplierManager = new ForgetMeNotLib.AppObjectSupplierManager(new ForgetMeNotLib.AdxAppObjectSupplier(WordApp, this.HostType));
+                wizardDlg.AppObjectSupplierManager = new ForgetMeNotLib.AppObjectSupplierManager(new ForgetMeNotLib.AdxAppObjectSupplier(WordApp, this.HostType));
                 // The current-document option depends on whether Word has an active document at
                 // the moment the wizard is created, and it is not refreshed while the wizard stays
                 // open.
-                _wizardDlg.UseCurrentDocumentOption =
+                wizardDlg.UseCurrentDocumentOption =
                     JaldeNia.Office.Word.WordHelpers.CheckActiveDocument(
                         WordApp as Microsoft.Office.Interop.Word.Application, false);
 
                 // Support multilingual wizard positioning
-                _wizardDlg.ParentApplicationWindowHandle = JaldeNia.Office.Word.WordHelpers.GetActiveWordWindowHandle(WordApp as Microsoft.Office.Interop.Word.Application);
+                wizardDlg.ParentApplicationWindowHandle = JaldeNia.Office.Word.WordHelpers.GetActiveWordWindowHandle(WordApp as Microsoft.Office.Interop.Word.Application);
             }
             else if (this.HostType == AddinExpress.MSO.ADXOfficeHostApp.ohaPowerPoint)
             {
-                _wizardDlg.AppObjectSupplierManager = new ForgetMeNotLib.AppObjectSupplierManager(new ForgetMeNotLib.AdxAppObjectSupplier(PowerPointApp, this.HostType));
-                _wizardDlg.UseCurrentDocumentOption =
+                wizardDlg.AppObjectSupplierManager = new ForgetMeNotLib.AppObjectSupplierManager(new ForgetMeNotLib.AdxAppObjectSupplier(PowerPointApp, this.HostType));
+                wizardDlg.UseCurrentDocumentOption =
                     JaldeNia.Office.PowerPoint.PowerPointHelpers.CheckActivePresentation(
                         PowerPointApp as Microsoft.Office.Interop.PowerPoint.Application, false);
 
                 // Support multilingual wizard positioning
-                _wizardDlg.ParentApplicationWindowHandle = JaldeNia.Office.PowerPoint.PowerPointHelpers.GetActivePowerPointWindowHandle(PowerPointApp as Microsoft.Office.Interop.PowerPoint.Application);
+                wizardDlg.ParentApplicationWindowHandle = JaldeNia.Office.PowerPoint.PowerPointHelpers.GetActivePowerPointWindowHandle(PowerPointApp as Microsoft.Office.Interop.PowerPoint.Application);
             }
             // Make it visible
+            _wizardDlg = wizardDlg;
             _wizardDlg.Show();
         }
 

@@ -163,6 +163,14 @@ namespace ForgetMeNotPlugin.Tests
             Assert.True(first.IsDisposed);
             MenuItem(host, Resources.DocumentAnalysis_Title).PerformClick();
             Assert.NotSame(first, Wizard());
+            Wizard().Close();
+            // A host call that fails while the wizard is set up leaves no hidden wizard holding the slot.
+            var app = (HostApplication)host.Addins[0].HostApplication;
+            app.Window = null;
+            Assert.Equal("Forget-me-not", CloseModal(() => RibbonButton(host, Resources.DocumentAnalysis_Title).PerformClick()).Text);
+            app.Window = host;
+            RibbonButton(host, Resources.DocumentAnalysis_Title).PerformClick();
+            Assert.True(Wizard().Visible);
         }
 
         [Fact]
